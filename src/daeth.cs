@@ -22,11 +22,10 @@ public class daeth : MonoBehaviour
     }
     public void resatrtagem()
     {
-      FindObjectOfType<dethrest>().resaTRT();
+      FindObjectOfType<dethrest>().retry();
     }
     public void quittomainmenu()
     {
-        // Loads the scene by its name from the serialized string field.
-        Application.LoadLevel(mainmenu);
+        FindObjectOfType<dethrest>().mainmenu();
     }
 }

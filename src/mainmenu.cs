@@ -29,6 +29,7 @@ public class mainmenu : MonoBehaviour
     {
         // Collects garbage left over from the previous scene.
         System.GC.Collect();
+        Social.localUser.Authenticate((bool success) => { });
         // A key that was never stored returns an empty string, so neither branch runs and the
         // toggles keep their defaults.
         if (PlayerPrefs.GetString("Sound") == "SoundoFF")
@@ -97,6 +98,7 @@ public class mainmenu : MonoBehaviour
     {
         button.Play();
         mainMenuHolder.SetActive(false);
+        Social.ShowLeaderboardUI();
 
     }
     public void storemeun()

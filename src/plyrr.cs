@@ -232,8 +232,8 @@ public class plyrr : MonoBehaviour
         speed = speedstore;
         speedmilstonecount = milstonecountstore;
 
-        platformgenertor.position = platformstsrtpoint;
-        palyer.transform.position = plyerpoint;
+        platformgenertor.position = gamemanger.platformstsrtpoint;
+        palyer.transform.position = gamemanger.plyerpoint;
         stopscript();
     }
     void OnCollisionEnter2D(Collision2D other)

@@ -68,9 +68,8 @@ public class pth : MonoBehaviour
             {
                 heightchange = minheight;
             }
-            // The upper bound of Random.Range(0, platformsselector) is exclusive, so the width
-            // used here comes from a lower index. When platformsselector is 0 it returns 0.
-            transform.position = new Vector3(transform.position.x + (widths[UnityEngine.Random.Range(0, platformsselector)] / 2f) + distancemin, UnityEngine.Random.Range(-1, 3), transform.position.z);
+            // Advances by half of the chosen platform's width and the gap.
+            transform.position = new Vector3(transform.position.x + (widths[platformsselector] / 2f) + distancemin, UnityEngine.Random.Range(-1, 3), transform.position.z);
 
             GameObject newplatfrom = theobjectpools[platformsselector].getpoll();
             newplatfrom.transform.position = transform.position;

@@ -81,10 +81,10 @@ public class scoreee : MonoBehaviour
     //Adding Score
     public void addscore(int pointstoadd )
     {
-        // Double points adds 1, not double, so a 1-point coin gives 2 but a 5-point coin gives 6.
+        // Double points gives twice the coin's value.
         if (shoulddouble)
         {
-            pointstoadd++;
+            pointstoadd *= 2;
         }
         coin += pointstoadd;
          // Each coin is saved immediately so the balance survives a quit.
@@ -92,8 +92,7 @@ public class scoreee : MonoBehaviour
     }
     public void diamondscore(int pointstodiamond)
     {
-        // Always adds 1, whatever argument is passed.
-        diamond++;
+        diamond += pointstodiamond;
         PlayerPrefs.SetInt("Diamond", diamond);
     }
     public bool shoulddouble;
