@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public static List<GameObject> objects = new List<GameObject>();
+        internal static List<GameObject> objects = new List<GameObject>();
         private static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         private static List<(MonoBehaviour who, float due, string method, IEnumerator routine)> waiting = new List<(MonoBehaviour, float, string, IEnumerator)>();
         private static string next;
@@ -26,7 +26,7 @@ namespace UnityEngine
         /// <summary>
         /// The scene registered under that index or name replaces this one at the end of the frame.
         /// </summary>
-        public static void Load(object scene)
+        internal static void Load(object scene)
         {
             next = scene.ToString();
         }
