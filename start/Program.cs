@@ -36,7 +36,7 @@ public static class Program
             case "click":
                 // As a UI button or toggle does: the public method of the scene's object of that type.
                 string[] call = words[1].Split('.');
-                Component target = Engine.Live().SelectMany(o => o.components).FirstOrDefault(c => c.GetType().Name == call[0]);
+                Component target = UnityEngine.Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == call[0]);
                 if (target == null)
                 {
                     Console.WriteLine("no " + call[0] + " in this scene");

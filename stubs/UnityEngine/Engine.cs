@@ -45,7 +45,7 @@ namespace UnityEngine
                 o.awake = true;
                 Send(o, "Awake", null);
             }
-            foreach (MonoBehaviour b in Behaviours().Where(b => !b.started))
+            foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>().Where(b => !b.started))
             {
                 if (b.enabled && b.gameObject.activeInHierarchy)
                 {
@@ -54,7 +54,7 @@ namespace UnityEngine
                 }
             }
             Physics2D.Step();
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 if (b.started && b.enabled && b.gameObject.activeInHierarchy)
                 {
@@ -91,11 +91,6 @@ namespace UnityEngine
             waiting.Clear();
             Physics2D.touching.Clear();
             scenes[scene.ToString()]();
-        }
-
-        private static List<MonoBehaviour> Behaviours()
-        {
-            return Live().SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
         }
 
         /// <summary>
