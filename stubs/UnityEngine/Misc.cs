@@ -76,14 +76,22 @@ namespace UnityEngine
 
     /// <summary>
     /// Settings and balances, one "key=value" a line in the file, so that they survive a restart.
+    /// The file is read once and written when a value changes.
     /// </summary>
     public static class PlayerPrefs
     {
         public static string file = "playerprefs.txt";
+        private static string readFrom;
+        private static Dictionary<string, string> values;
 
         private static Dictionary<string, string> Read()
         {
-            return File.Exists(file) ? File.ReadLines(file).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1]) : new Dictionary<string, string>();
+            if (readFrom != file)
+            {
+                values = File.Exists(file) ? File.ReadLines(file).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1]) : new Dictionary<string, string>();
+                readFrom = file;
+            }
+            return values;
         }
 
         public static string GetString(string key) => Read().GetValueOrDefault(key, "");
@@ -96,9 +104,11 @@ namespace UnityEngine
 
         public static void SetString(string key, string value)
         {
-            Dictionary<string, string> all = Read();
-            all[key] = value;
-            File.WriteAllLines(file, all.Select(p => p.Key + "=" + p.Value));
+            if (GetString(key) != value)
+            {
+                values[key] = value;
+                File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
+            }
         }
 
         public static void SetInt(string key, int value) => SetString(key, value.ToString());
