@@ -34,9 +34,9 @@ public class mangerpower : MonoBehaviour
             powerupcounter -= 0.1f;
             if (doublepoints)
             {
-                // pointincsrering grows by 2 every frame while double points is active; it is set
+                // pointincsrering is twice the saved value while double points is active; it is set
                 // back to the saved value at the end.
-                theescorree.pointincsrering += 2;
+                theescorree.pointincsrering = normalpointhere * 2;
                 theescorree.shoulddouble = true;
             }
             if (psafe)
@@ -56,17 +56,20 @@ public class mangerpower : MonoBehaviour
         }
     }
     /// <summary>
-    /// The normal values are captured here. Starting a second power-up while one is active would
-    /// capture the boosted values as normal.
+    /// The normal values are captured here, only when no power-up is active, so a second one keeps
+    /// them.
     /// </summary>
     public void activatepoerup(bool points, bool safe, float time)
     {
         doublepoints = points;
         psafe = safe;
         powerupcounter = time;
+        if (!powerupactive)
+        {
+            normalpointhere = theescorree.pointincsrering;
+            spikesrate = thepth.spikethrresold;
+        }
         powerupactive = true;
-        normalpointhere = theescorree.pointincsrering;
-        spikesrate = thepth.spikethrresold;
         if(psafe)
         {
             // Hides every pooled object named with "Spikes_", which clears spikes that are already

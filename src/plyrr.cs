@@ -231,6 +231,7 @@ public class plyrr : MonoBehaviour
         }
         speed = speedstore;
         speedmilstonecount = milstonecountstore;
+        speedincreasemilstone = milstonecountstore;
 
         platformgenertor.position = gamemanger.platformstsrtpoint;
         palyer.transform.position = gamemanger.plyerpoint;

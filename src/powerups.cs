@@ -45,10 +45,8 @@ public class powerups : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             themangerpower.activatepoerup(doublepoints, safe, poweruplength);
-
+            gameObject.SetActive(false);
 
         }
-        // Sits outside the Player check, so the pickup disappears on contact with any trigger.
-        gameObject.SetActive(false);
     }
 }

@@ -58,7 +58,7 @@ public class pth : MonoBehaviour
 
             platformsselector = UnityEngine.Random.Range(0, theobjectpools.Length);
             // The Random.Range bounds are given in reverse; the float version returns a value
-            // between them either way. The clamped result is not used for placement below.
+            // between them either way. The clamped result is the new platform's height.
             heightchange = transform.position.y + UnityEngine.Random.Range(maxheightchange, -maxheightchange);
             if (heightchange > maxheight)
             {
@@ -69,7 +69,7 @@ public class pth : MonoBehaviour
                 heightchange = minheight;
             }
             // Advances by half of the chosen platform's width and the gap.
-            transform.position = new Vector3(transform.position.x + (widths[platformsselector] / 2f) + distancemin, UnityEngine.Random.Range(-1, 3), transform.position.z);
+            transform.position = new Vector3(transform.position.x + (widths[platformsselector] / 2f) + distancemin, heightchange, transform.position.z);
 
             GameObject newplatfrom = theobjectpools[platformsselector].getpoll();
             newplatfrom.transform.position = transform.position;
@@ -85,7 +85,7 @@ public class pth : MonoBehaviour
             if (UnityEngine.Random.Range(0f, 100f) < spikethrresold)
             {
                 float randomsx = UnityEngine.Random.Range(-widths[platformsselector] / 3f, widths[platformsselector] / 3f);
-                Vector3 spawnpos = new Vector3(0, 0.6f, 0);
+                Vector3 spawnpos = new Vector3(randomsx, 0.6f, 0);
                 GameObject newspike = spikepool.getpoll();
                 newspike.transform.position = transform.position + spawnpos;
                 newspike.transform.rotation = transform.rotation;

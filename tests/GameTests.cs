@@ -164,12 +164,15 @@ public class GameTests
         pth path = Find<pth>();
         path.numcoinsthrresold = path.spikethrresold = 100;
         path.poweruptheresold = 0;
+        path.maxheightpoint.position = new Vector3(0, 1, 0);
         Named("GenerationPoint").transform.position = new Vector3(60, 0, 0);
         Run("wait 30");
         float edge = 5;
         List<GameObject> platforms = Clones("Platform").OrderBy(p => p.transform.position.x).ToList();
         foreach (GameObject platform in platforms)
         {
+            // Between the generator's start height and the highest point.
+            Assert.InRange(platform.transform.position.y, 0, 1);
             float half = platform.GetComponent<BoxCollider2D>().size.x / 2;
             Assert.Equal(edge + path.distancemin, platform.transform.position.x - half, 3);
             edge = platform.transform.position.x + half;
@@ -236,8 +239,9 @@ public class GameTests
         Run("wait 10");
         Assert.NotEmpty(Clones("Spikes_1"));
         scoreee score = Find<scoreee>();
+        score.pointincsrering = 1;
         Transform generation = Named("GenerationPoint").transform;
-        foreach (bool safe in new[] { false, true })
+        foreach (bool safe in new[] { true, false })
         {
             GameObject pickup = path.poweuppool.getpoll();
             pickup.transform.position = new Vector3(0, -3, 0);
@@ -259,10 +263,17 @@ public class GameTests
                 Run("wait 10");
                 Assert.Empty(Clones("Spikes_1"));
             }
-            Run("wait 35");
-            Assert.False(score.shoulddouble);
-            Assert.Equal(100, path.spikethrresold);
+            else
+            {
+                Run("wait 5");
+                Assert.Equal(2, score.pointincsrering);
+            }
         }
+        // Double points began while safe mode ran; both end with the normal values back.
+        Run("wait 35");
+        Assert.False(score.shoulddouble);
+        Assert.Equal(100, path.spikethrresold);
+        Assert.Equal(1, score.pointincsrering);
         generation.position = generation.position + new Vector3(20, 0, 0);
         Run("wait 10");
         Assert.NotEmpty(Clones("Spikes_1"));
