@@ -179,8 +179,7 @@ public class mainmenu : MonoBehaviour
     {
 
         sound = !sound;
-        string despericanbooll = sound + "";
-        PlayerPrefs.SetString("SoundBool", despericanbooll);
+        PlayerPrefs.SetString("SoundBool", sound + "");
 
     }
     public void musiconnn() {
@@ -188,8 +187,7 @@ public class mainmenu : MonoBehaviour
     public void musicofff()
     {
         music = !music;
-        string despeicanboolmusic = music + "";
-        PlayerPrefs.SetString("MusicBool", despeicanboolmusic);
+        PlayerPrefs.SetString("MusicBool", music + "");
         print(PlayerPrefs.GetString("MusicBool"));
     }
 }
