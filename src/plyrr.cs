@@ -282,5 +282,4 @@ public class plyrr : MonoBehaviour
         anim.SetBool("Idle", true);
         rigid.constraints = RigidbodyConstraints2D.FreezePositionX;
     }
-    private static System.Action<bool> lr;
 }
